@@ -212,8 +212,8 @@ namespace GPSLog
             if (panel.RowStyles.Count < panel.RowCount)
                 panel.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
             Label label = new Label();
-            label.AutoSize = false;
-            label.Dock = DockStyle.Fill;
+            label.AutoSize = true;
+            label.Anchor = AnchorStyles.Left;
             label.Text = string.Format("电子围栏{0}  纬度 {1:0.000000}  经度 {2:0.000000}  半径 {3}米  进入报警 {4}  离开报警 {5}",
                 geoindex + 1, geoFence.Latitude, geoFence.Longitude, geoFence.Radius, geoFence.InAlarm ? "开" : "关", geoFence.OutAlarm ? "开" : "关");
             panel.Controls.Add(label, 0, panel.RowCount - 2);
