@@ -361,12 +361,10 @@ namespace GPSLog
                 Program.g_SMSAuth[i].Tow_Alarm_Enable = _chkTowAlarm[i].Checked;
 
 
-                // These two flags go to g_CallAuth, not g_SMSAuth, even though they use the same
-                // phone index.
                 if (_chkTotalDrive10H[i] != null)
-                    Program.g_CallAuth[i].TotalDrive10H = _chkTotalDrive10H[i].Checked;
+                    Program.g_SMSAuth[i].TotalDrive10H = _chkTotalDrive10H[i].Checked;
                 if (_chkSpeeding30S[i] != null)
-                    Program.g_CallAuth[i].SpeedingOver30S = _chkSpeeding30S[i].Checked;
+                    Program.g_SMSAuth[i].SpeedingOver30S = _chkSpeeding30S[i].Checked;
                 if (_chkHighTemperature[i] != null)
                     Program.g_SMSAuth[i].HighTemperature = _chkHighTemperature[i].Checked;
 

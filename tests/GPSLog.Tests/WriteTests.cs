@@ -65,6 +65,7 @@ namespace GPSLog.Tests
                 form.txtAuthPhone1.Text = "13800138000";
                 form._chkSOSAlarm[0].Checked = true;      // phone 1 SMS, bit 1
                 form._chkIgnitionOn[0].Checked = true;    // phone 1 SMS, bit 144
+                form._chkTotalDrive10H[0].Checked = true; // phone 1 SMS, bit 48
                 form._chkSOSAlarmCall[0].Checked = true;  // phone 1 call, bit 1
                 form._chkSpeeding[1].Checked = true;      // phone 2 (no number) SMS, bit 19
                 form.btnWriteSMSCallAuth.PerformClick();
@@ -73,6 +74,7 @@ namespace GPSLog.Tests
                 byte[][] records = Enumerable.Range(0, 5).Select(i => new byte[80]).ToArray();
                 Encoding.ASCII.GetBytes("13800138000").CopyTo(records[0], 0);
                 records[0][16 + 0] = 0x02;
+                records[0][16 + 6] = 0x01;
                 records[0][16 + 18] = 0x01;
                 records[0][48 + 0] = 0x02;
                 records[1][16 + 2] = 0x08;
