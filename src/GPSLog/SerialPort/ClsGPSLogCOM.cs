@@ -189,7 +189,7 @@ namespace GPSLog.SerialPort
                 byte[] reply = null;
                 try
                 {
-                    byte[] frame = buildFrame((byte)command.ReadWrite, command.Address, command.Length, command.ReadWrite == EnumReadWrite.Write ? command.Data : null);
+                    byte[] frame = buildFrame((byte)command.ReadWrite, command.Address, command.Length, command.Data);
                     log("发送 " + describe(command.ReadWrite, command.Address, command.Length, command.Data));
                     port.DiscardInBuffer();
                     port.Write(frame, 0, frame.Length);
