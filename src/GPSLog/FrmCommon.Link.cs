@@ -98,10 +98,10 @@ namespace GPSLog
                 row.Dispose();
             }
             _geoFenceRows.Clear();
-            checkAndSendCommand(816u, null, 16, EnumReadWrite.Read, EnumCommandType.READ_GPRS_AUTH);
-            checkAndSendCommand(4128u, null, 16, EnumReadWrite.Read, EnumCommandType.READ_OBD_GPRS_AUTH);
-            checkAndSendCommand(4272u, null, 32, EnumReadWrite.Read, EnumCommandType.READ_BUZZER_AUTH);
-            checkAndSendCommand(1872u, null, 16, EnumReadWrite.Read, EnumCommandType.READ_PHOTO_AUTH);
+            checkAndSendCommand((uint)EnumOffset.OFFSET_GPRS_AUTH, null, 16, EnumReadWrite.Read, EnumCommandType.READ_GPRS_AUTH);
+            checkAndSendCommand((uint)EnumOffset.OFFSET_OBD_GPRS_AUTH, null, 16, EnumReadWrite.Read, EnumCommandType.READ_OBD_GPRS_AUTH);
+            checkAndSendCommand((uint)EnumOffset.OFFSET_OBD_BUZZER_AUTH, null, 32, EnumReadWrite.Read, EnumCommandType.READ_BUZZER_AUTH);
+            checkAndSendCommand((uint)EnumOffset.OFFSET_PHOTO_AUTH, null, 16, EnumReadWrite.Read, EnumCommandType.READ_PHOTO_AUTH);
             checkAndSendCommand((uint)EnumOffset.OFFSET_GEOFENCE, null, 8 * 16, EnumReadWrite.Read, EnumCommandType.READ_GEOFENCE);
             foreach (ClsEventRow row in _eep2Rows)
                 checkAndSendCommand(row.EventId, null, EVENTCFG.SIZE, EnumReadWrite.Read, EnumCommandType.READ_EVENT_CFG);

@@ -67,7 +67,6 @@ namespace GPSLog.Tests
 
                 session.Signal("CONT");
                 session.WaitForRequests(3);
-                TrackerSession.WaitFor(() => true);
                 System.Threading.Thread.Sleep(500);
                 Assert.Equal(new[] { "I", "R 698 1", "R 816 16" }, session.Requests);
                 form.Close();
