@@ -36,13 +36,6 @@ namespace GPSLog
         if (_chkBuzzerExitSleep != null)
             Program.g_BuzzerAuth.Exit_Sleep_Enable = _chkBuzzerExitSleep.Checked;
 
-            // Both geo-fence flags default to on here; lines 48 and 51 overwrite them only when
-            // their checkboxes exist, so a form without those checkboxes always sends them
-            // enabled.
-            Program.g_BuzzerAuth.Enter_Geo_Fence_Enable = true;
-
-            Program.g_BuzzerAuth.Exit_Geo_Fence_Enable = true;
-
         if (_chkBuzzerDistance!= null)
             Program.g_BuzzerAuth.Distance_Interval_Report_Enable = _chkBuzzerDistance.Checked;
 

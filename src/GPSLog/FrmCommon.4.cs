@@ -461,9 +461,8 @@ namespace GPSLog
             }
             this.tabpanAuth.Controls.Add(p2, 0, this.tabpanAuth.RowCount - 2);
 
-            // The five cell panels exist only when SMS or Call is shown. A flag that only disables
-            // SMS or Call creates nothing unless one of the two Show flags is set.
-            if (authEventStatus.isShowSMS || authEventStatus.isShowCall)
+            // The five cell panels exist when SMS or Call is shown or disabled.
+            if (authEventStatus.isShowSMS || authEventStatus.isShowCall || authEventStatus.isDisableSMS || authEventStatus.isDisableCall)
             {
                 // Panel names carry the tab index reached so far; this value is not used as the
                 // index of any later control.
