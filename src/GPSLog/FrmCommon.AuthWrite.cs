@@ -170,11 +170,11 @@ namespace GPSLog
 
             // The buzzer record goes out in its 32-byte form, and the length argument is taken
             // from the array itself.
-            byte[] AuthActive4Bytes = Program.AuthToOBD32Bytes(Program.g_BuzzerAuth);
+            byte[] authBytes = Program.AuthToOBD32Bytes(Program.g_BuzzerAuth);
             checkAndSendCommand(
-                4272u,
-                AuthActive4Bytes,
-                (ushort)AuthActive4Bytes.Length,
+                (uint)GPSLog.SerialPort.EnumOffset.OFFSET_OBD_BUZZER_AUTH,
+                authBytes,
+                (ushort)authBytes.Length,
                 GPSLog.SerialPort.EnumReadWrite.Write,
                 GPSLog.SerialPort.EnumCommandType.WRITE_SETTINGS);
 
@@ -189,11 +189,11 @@ namespace GPSLog
         {
             // Refresh from the form before converting, for the same reason as the buzzer write.
             doPhotoAuth();
-            byte[] AuthActive4Bytes = Program.AuthTo16Bytes(Program.g_PhotoAuth);
+            byte[] authBytes = Program.AuthTo16Bytes(Program.g_PhotoAuth);
             checkAndSendCommand(
-                1872u,
-                AuthActive4Bytes,
-                (ushort)AuthActive4Bytes.Length,
+                (uint)GPSLog.SerialPort.EnumOffset.OFFSET_PHOTO_AUTH,
+                authBytes,
+                (ushort)authBytes.Length,
                 GPSLog.SerialPort.EnumReadWrite.Write,
                 GPSLog.SerialPort.EnumCommandType.WRITE_SETTINGS);
 
@@ -209,26 +209,26 @@ namespace GPSLog
         private void sendWriteGPRSAuth(bool sendnow)
         {
             doGPRSAuth();
-            byte[] AuthActive4Bytes = Program.AuthTo16Bytes(Program.g_GPRSAuth);
+            byte[] authBytes = Program.AuthTo16Bytes(Program.g_GPRSAuth);
             checkAndSendCommand(
-                816u,
-                AuthActive4Bytes,
-                (ushort)AuthActive4Bytes.Length,
+                (uint)GPSLog.SerialPort.EnumOffset.OFFSET_GPRS_AUTH,
+                authBytes,
+                (ushort)authBytes.Length,
                 GPSLog.SerialPort.EnumReadWrite.Write,
                 GPSLog.SerialPort.EnumCommandType.WRITE_SETTINGS);
 
             // The second block takes bytes 16 to 31 of the 32-byte form of the same GPRS record.
-            // For example, byte 16 of the full array becomes byte 0 of the block written with
-            // 4128u.
+            // For example, byte 16 of the full array becomes byte 0 of the block written at
+            // OFFSET_OBD_GPRS_AUTH.
             byte[] total = Program.AuthToOBD32Bytes(Program.g_GPRSAuth);
-            AuthActive4Bytes = new byte[16];
+            authBytes = new byte[16];
             // The 32-byte array must be at least 32 long, or Array.Copy throws before anything is
-            // queued for 4128u.
-            Array.Copy(total, 16, AuthActive4Bytes, 0, 16);
+            // queued for OFFSET_OBD_GPRS_AUTH.
+            Array.Copy(total, 16, authBytes, 0, 16);
             checkAndSendCommand(
-                4128u,
-                AuthActive4Bytes,
-                (ushort)AuthActive4Bytes.Length,
+                (uint)GPSLog.SerialPort.EnumOffset.OFFSET_OBD_GPRS_AUTH,
+                authBytes,
+                (ushort)authBytes.Length,
                 GPSLog.SerialPort.EnumReadWrite.Write,
                 GPSLog.SerialPort.EnumCommandType.WRITE_SETTINGS);
 
