@@ -397,15 +397,15 @@ namespace GPSLog
         }
 
         /// <summary>
-        /// Rebuilds geofence slot geoindex from a device record of at least 14 bytes: longitude
-        /// int32 at 0, latitude int32 at 4, radius uint32 at 8, status flags at 12 and a byte at
-        /// 13. The slot is always replaced, even when the fence is empty.
+        /// Rebuilds geofence slot geoindex from a device record of at least 13 bytes: longitude
+        /// int32 at 0, latitude int32 at 4, radius uint32 at 8 and status flags at 12. The slot is
+        /// always replaced, even when the fence is empty.
         /// </summary>
         public void addGeoFence(byte[] data,int geoindex)
         {
             // Layout is suspended so that adding the row does not relayout the panel step by step.
             // Every path reaches the matching ResumeLayout unless an exception is thrown first,
-            // such as data shorter than 14 bytes.
+            // such as data shorter than 13 bytes.
             tabpanAuth.SuspendLayout();
             if (isSysByUser)
             {
@@ -418,46 +418,40 @@ namespace GPSLog
                 }
             }
 
-            Int32 lang = BitConverter.ToInt32(data, 0);
+            Int32 lng = BitConverter.ToInt32(data, 0);
             Int32 lat = BitConverter.ToInt32(data, 4);
             // Coordinates are stored as millionths of a degree. For example, 116397128 becomes
             // 116.397128.
-            double lat2 = (double)lat / 1000000.0;
-            double lang2 = (double)lang / 1000000.0;
+            double latitude = lat / 1000000.0;
+            double longitude = lng / 1000000.0;
             // An out-of-range value becomes 0 rather than an error. If both come out as 0, the
             // slot is treated as unset below.
-            if (lang2 > 180 || lang2 < -180)
-                lang2 = 0;
-            if (lat2 > 90 || lat2 < -90)
-                lat2 = 0;
+            if (longitude > 180 || longitude < -180)
+                longitude = 0;
+            if (latitude > 90 || latitude < -90)
+                latitude = 0;
 
-            // Six decimals keep the full 1e-6 resolution of the raw integers.
-            string newLang = lang2.ToString("##0.000000");
-            string newLat = lat2.ToString("#0.000000");
-
-            UInt32 size = BitConverter.ToUInt32(data, 8);
-            byte status = (byte)(data[12]);
+            UInt32 radius = BitConverter.ToUInt32(data, 8);
+            byte status = data[12];
             // Bit 0x01 is the entry alarm and bit 0x02 the exit alarm, so status 0x03 enables
             // both.
             bool isIn = Convert.ToBoolean(status & 0x01);
             bool isOut = Convert.ToBoolean(status & 0x02);
-            // Any nonzero byte gives true.
-            bool isa = Convert.ToBoolean(data[13]);
 
 
             Program.g_GeoFence[geoindex] = new DataStructure.ClsGeoFence();
-            Program.g_GeoFence[geoindex].Latitude = lat2;
-            Program.g_GeoFence[geoindex].Longitude = lang2;
+            Program.g_GeoFence[geoindex].Latitude = latitude;
+            Program.g_GeoFence[geoindex].Longitude = longitude;
             Program.g_GeoFence[geoindex].InAlarm = isIn;
             Program.g_GeoFence[geoindex].OutAlarm = isOut;
             Program.g_GeoFence[geoindex].isUnicodeName = false;
-            Program.g_GeoFence[geoindex].Radius = size;
+            Program.g_GeoFence[geoindex].Radius = radius;
 
             // The device record carries no name, so names always reset to empty on readback.
             Program.g_GeoFence[geoindex].GeoFenceName = "";
             // The fence at exactly 0,0 is used as the empty marker. It gets no row and both send
             // flags are cleared.
-            if (lang2 != 0 || lat2 != 0)
+            if (longitude != 0 || latitude != 0)
             {
                 autoAddGeoFence(tabpanAuth, Program.g_GeoFence[geoindex], geoindex);
                 Program.g_GeoFence[geoindex].inSetSMS = true;
