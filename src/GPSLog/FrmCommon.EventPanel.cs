@@ -20,7 +20,7 @@ namespace GPSLog
         /// <summary>
         /// Static like the field above and set to the same RowCount after each added row.
         /// </summary>
-        private static int currentTalRowCount;
+        private static int currentTotalRowCount;
         /// <summary>
         /// 增加事件到Panel中
         /// </summary>
@@ -109,116 +109,116 @@ namespace GPSLog
             // newest row index stays empty after each call. For example, 3 rows become 4 and the
             // controls land in row 2.
             this.tabpanAuth.RowCount = this.tabpanAuth.RowCount + 1;
-            currentTalRowCount = this.tabpanAuth.RowCount;
+            currentTotalRowCount = this.tabpanAuth.RowCount;
             _fixSMSTableRowCount = this.tabpanAuth.RowCount;
             // Each call adds one absolute 30-pixel style, so RowStyles grows in step with RowCount
             // only if the two counts matched before the call.
             this.tabpanAuth.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
             // The label, header box, number field and unit label share this panel in column 0,
             // placed by fixed pixel offsets rather than by the grid.
-            System.Windows.Forms.Panel p2 = new Panel();
-            p2.Dock = DockStyle.Fill;
+            System.Windows.Forms.Panel panEventName = new Panel();
+            panEventName.Dock = DockStyle.Fill;
 
-            System.Windows.Forms.Label label7 = new System.Windows.Forms.Label();
-            label7.Left = 17;
-            label7.Top = 5;
-            label7.Text = eventStr;
-            label7.AutoSize = false;
-            label7.Width = 180;
-            p2.Controls.Add(label7);
+            System.Windows.Forms.Label lblEventName = new System.Windows.Forms.Label();
+            lblEventName.Left = 17;
+            lblEventName.Top = 5;
+            lblEventName.Text = eventStr;
+            lblEventName.AutoSize = false;
+            lblEventName.Width = 180;
+            panEventName.Controls.Add(lblEventName);
             // The incoming tipstr is replaced here. A hint is set only when the label text exactly
             // matches one of the event names checked below; any other text, including a translated
             // one, gets no tooltip.
-            tipstr = label7.Text;
-            if (label7.Text == "SOS求救")
+            tipstr = lblEventName.Text;
+            if (lblEventName.Text == "SOS求救")
             {
                 tipstr = Resources.Tip.SOSinput1Active;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "终端电池低电")
+            if (lblEventName.Text == "终端电池低电")
             {
                 tipstr = Resources.Tip.LowBattery;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "超速")
+            if (lblEventName.Text == "超速")
             {
                 tipstr = Resources.Tip.Speeding;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "丢失GPS信号")
+            if (lblEventName.Text == "丢失GPS信号")
             {
                 tipstr = Resources.Tip.EnterGPSBlindAlarm;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "收到GPS信号")
+            if (lblEventName.Text == "收到GPS信号")
             {
                 tipstr = Resources.Tip.ExitGPSBlindAlarm;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "进入休眠模式")
+            if (lblEventName.Text == "进入休眠模式")
             {
                 tipstr = Resources.Tip.EnterSleep;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "退出休眠模式")
+            if (lblEventName.Text == "退出休眠模式")
             {
                 tipstr = Resources.Tip.ExitSleep;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "终端开机")
+            if (lblEventName.Text == "终端开机")
             {
                 tipstr = Resources.Tip.Reboot;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "心跳")
+            if (lblEventName.Text == "心跳")
             {
                 tipstr = Resources.Tip.HwaetbearReport;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "拐弯")
+            if (lblEventName.Text == "拐弯")
             {
                 tipstr = Resources.Tip.HeadingChangeReport;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "定距追踪")
+            if (lblEventName.Text == "定距追踪")
             {
                 tipstr = Resources.Tip.DistanceintervalReport;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "拖车")
+            if (lblEventName.Text == "拖车")
             {
                 tipstr = Resources.Tip.TowAlarm;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "求救打电话")
+            if (lblEventName.Text == "求救打电话")
             {
                 tipstr = Resources.Tip.SOSCall;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "拒绝接听来电")
+            if (lblEventName.Text == "拒绝接听来电")
             {
                 tipstr = Resources.Tip.ReportincomingCall;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "自动接听来电")
+            if (lblEventName.Text == "自动接听来电")
             {
                 tipstr = Resources.Tip.AutoAnswerlncomingCall;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "来电后回复位置")
+            if (lblEventName.Text == "来电后回复位置")
             {
                 tipstr = Resources.Tip.ReportLocationafterCallingin;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "进入电子围栏")
+            if (lblEventName.Text == "进入电子围栏")
             {
                 tipstr = Resources.Tip.EnterGeofence;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
-            if (label7.Text == "离开电子围栏")
+            if (lblEventName.Text == "离开电子围栏")
             {
                 tipstr = Resources.Tip.ExitGeofence;
-                this.toolTip1.SetToolTip(label7, tipstr);
+                this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
             // When hasSMSHeader is false, txtbox is left as the caller passed it.
             if (hasSMSHeader)
@@ -232,7 +232,7 @@ namespace GPSLog
                 txtbox.MaxLength = 16;
                 txtbox.TabIndex = tabIndex;
                 tabIndex = tabIndex + 1;
-                p2.Controls.Add(txtbox);
+                panEventName.Controls.Add(txtbox);
 
             }
             // When hasValue is false, numCtrl and the caller's reference are left unchanged.
@@ -252,24 +252,22 @@ namespace GPSLog
                 // RecoverNum runs when focus leaves the field. Only this overload attaches it.
                 numCtrl.Leave += new EventHandler(RecoverNum);
 
-                System.Windows.Forms.Label label8 = new System.Windows.Forms.Label();
-                label8.Left = 415;
-                label8.Top = 5;
-                label8.Text = unit;
-                label8.AutoSize = false;
-                label8.Width = 90;
-                p2.Controls.Add(numCtrl);
-                p2.Controls.Add(label8);
+                System.Windows.Forms.Label lblUnit = new System.Windows.Forms.Label();
+                lblUnit.Left = 415;
+                lblUnit.Top = 5;
+                lblUnit.Text = unit;
+                lblUnit.AutoSize = false;
+                lblUnit.Width = 90;
+                panEventName.Controls.Add(numCtrl);
+                panEventName.Controls.Add(lblUnit);
             }
             // Column 0 of the same row that RowCount - 2 selects for every checkbox below.
-            this.tabpanAuth.Controls.Add(p2, 0, this.tabpanAuth.RowCount - 2);
+            this.tabpanAuth.Controls.Add(panEventName, 0, this.tabpanAuth.RowCount - 2);
 
             // checkboxArray must already hold at least five slots; indexes 0 to 4 are assigned and
             // go into columns 1 to 5. When isSMSEvent is false the array is not touched.
             if (isSMSEvent)
             {
-                Panel p5 = new Panel();
-                p5.Dock = DockStyle.Fill;
                 checkboxArray[0] = new System.Windows.Forms.CheckBox();
                 checkboxArray[0].Anchor = AnchorStyles.None;
                 checkboxArray[0].AutoSize = true;
@@ -402,23 +400,23 @@ namespace GPSLog
             int tabIndex = 400;//设置tabindex
             // Same row rule as the other overload: the controls go into row RowCount - 2.
             this.tabpanAuth.RowCount = this.tabpanAuth.RowCount + 1;
-            currentTalRowCount = this.tabpanAuth.RowCount;
+            currentTotalRowCount = this.tabpanAuth.RowCount;
             _fixSMSTableRowCount = this.tabpanAuth.RowCount;
             this.tabpanAuth.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
-            System.Windows.Forms.Panel p2 = new Panel();
+            System.Windows.Forms.Panel panEventName = new Panel();
             // Every row built by this overload reuses the names "eventNamePanl" and "eventName",
             // so these names do not identify a single row.
-            p2.Name = "eventNamePanl";
-            p2.Dock = DockStyle.Fill;
+            panEventName.Name = "eventNamePanl";
+            panEventName.Dock = DockStyle.Fill;
 
-            System.Windows.Forms.Label label7 = new System.Windows.Forms.Label();
-            label7.Left = 17;
-            label7.Top = 5;
-            label7.Name = "eventName";
-            label7.Text = eventStr;
-            label7.AutoSize = false;
-            label7.Width = 180;
-            p2.Controls.Add(label7);
+            System.Windows.Forms.Label lblEventName = new System.Windows.Forms.Label();
+            lblEventName.Left = 17;
+            lblEventName.Top = 5;
+            lblEventName.Name = "eventName";
+            lblEventName.Text = eventStr;
+            lblEventName.AutoSize = false;
+            lblEventName.Width = 180;
+            panEventName.Controls.Add(lblEventName);
 
 
 
@@ -435,7 +433,7 @@ namespace GPSLog
                 txtbox.MaxLength = 16;
                 txtbox.TabIndex = tabIndex;
                 tabIndex = tabIndex + 1;
-                p2.Controls.Add(txtbox);
+                panEventName.Controls.Add(txtbox);
 
             }
             // Unlike the other full overload, no Leave handler is attached to this number field.
@@ -450,16 +448,16 @@ namespace GPSLog
                 numCtrl.Minimum = 0;
                 numCtrl.TabIndex = tabIndex;
                 tabIndex = tabIndex + 1;
-                System.Windows.Forms.Label label8 = new System.Windows.Forms.Label();
-                label8.Left = 415;
-                label8.Top = 5;
-                label8.Text = unit;
-                label8.AutoSize = false;
-                label8.Width = 90;
-                p2.Controls.Add(numCtrl);
-                p2.Controls.Add(label8);
+                System.Windows.Forms.Label lblUnit = new System.Windows.Forms.Label();
+                lblUnit.Left = 415;
+                lblUnit.Top = 5;
+                lblUnit.Text = unit;
+                lblUnit.AutoSize = false;
+                lblUnit.Width = 90;
+                panEventName.Controls.Add(numCtrl);
+                panEventName.Controls.Add(lblUnit);
             }
-            this.tabpanAuth.Controls.Add(p2, 0, this.tabpanAuth.RowCount - 2);
+            this.tabpanAuth.Controls.Add(panEventName, 0, this.tabpanAuth.RowCount - 2);
 
             // The five cell panels exist when SMS or Call is shown or disabled.
             if (authEventStatus.isShowSMS || authEventStatus.isShowCall || authEventStatus.isDisableSMS || authEventStatus.isDisableCall)

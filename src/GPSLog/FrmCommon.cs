@@ -414,7 +414,7 @@ namespace GPSLog
                 if (isFirstSys)
                 {
                     isFirstSys = false;
-                    tabpanAuth.RowCount = currentTalRowCount;
+                    tabpanAuth.RowCount = currentTotalRowCount;
                 }
             }
 
