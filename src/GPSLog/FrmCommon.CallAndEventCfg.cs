@@ -163,8 +163,8 @@ namespace GPSLog
                     Program.g_CallAuth[i].Still_Enable = this._chkStillCall[i].Checked;
                 if (this._chkMoveCall[i] != null)
                     Program.g_CallAuth[i].Move_Enable = this._chkMoveCall[i].Checked;
-                if (this._chkAutoLinsten_InCall[i] != null)
-                    Program.g_CallAuth[i].Listen_in_Enable = this._chkAutoLinsten_InCall[i].Checked;
+                if (this._chkAutoListen_InCall[i] != null)
+                    Program.g_CallAuth[i].Listen_in_Enable = this._chkAutoListen_InCall[i].Checked;
                 if (this._chkTimeIntervalCall[i] != null)
                     Program.g_CallAuth[i].Time_Interval_Report_Enable = this._chkTimeIntervalCall[i].Checked;
 
@@ -194,12 +194,12 @@ namespace GPSLog
         /// Builds one event's settings record from its form controls. Any control, or either array,
         /// may be null. A null control leaves its field at the default of the newly created record.
         /// </summary>
-        private SerialPort.EVENTCFG getEventCFGFormControl(TextBox txt, System.Windows.Forms.CheckBox[] chkSMSArray, CheckBox chkgprs, CheckBox chkPhoto, CheckBox chkbuzzer, System.Windows.Forms.CheckBox[] chkCallArray)
+        private SerialPort.EVENTCFG getEventCFGFromControls(TextBox txt, System.Windows.Forms.CheckBox[] chkSMSArray, CheckBox chkgprs, CheckBox chkPhoto, CheckBox chkbuzzer, System.Windows.Forms.CheckBox[] chkCallArray)
         {
             // Each call creates a fresh record and a fresh options object, so records returned for
             // different events share no state.
-            SerialPort.EVENTCFG tmpevent = new SerialPort.EVENTCFG();
-            tmpevent.PC_OPTION_EVENT = new SerialPort.EVENTPARA();
+            SerialPort.EVENTCFG cfg = new SerialPort.EVENTCFG();
+            cfg.PC_OPTION_EVENT = new SerialPort.EVENTPARA();
             // The mask is written only when all five SMS boxes exist. If any one is null,
             // EVENT_SMS is left as it was when the record was created. The array must have at
             // least five elements, or the index check throws.
@@ -211,22 +211,22 @@ namespace GPSLog
                     // bit 5 and box 4 to bit 6. Bits 3 and 4 are never set here. For example,
                     // boxes 0 and 3 checked give 1 + 32 = 33, and all five checked give 1 + 2 + 4
                     // + 32 + 64 = 103, which always fits in a byte.
-                    tmpevent.PC_OPTION_EVENT.EVENT_SMS = Convert.ToByte(Convert.ToByte(chkSMSArray[0].Checked) + (Convert.ToByte(chkSMSArray[1].Checked) << 1) +
+                    cfg.PC_OPTION_EVENT.EVENT_SMS = Convert.ToByte(Convert.ToByte(chkSMSArray[0].Checked) + (Convert.ToByte(chkSMSArray[1].Checked) << 1) +
                         (Convert.ToByte(chkSMSArray[2].Checked) << 2) + (Convert.ToByte(chkSMSArray[3].Checked) << 5) + (Convert.ToByte(chkSMSArray[4].Checked) << 6));
                 }
 
             // The text is copied as it stands. No length or character limit is applied here.
             if (txt != null)
-                tmpevent.SMS_HEADER = txt.Text;
+                cfg.SMS_HEADER = txt.Text;
 
             if (chkgprs != null)
-                tmpevent.PC_OPTION_EVENT.EVENT_GPRS = chkgprs.Checked;
+                cfg.PC_OPTION_EVENT.EVENT_GPRS = chkgprs.Checked;
 
             if (chkPhoto != null)
-                tmpevent.PC_OPTION_EVENT.EVENT_CAMERA = chkPhoto.Checked;
+                cfg.PC_OPTION_EVENT.EVENT_CAMERA = chkPhoto.Checked;
 
             if (chkbuzzer != null)
-                tmpevent.PC_OPTION_EVENT.EVENT_ALARM_BP = chkbuzzer.Checked;
+                cfg.PC_OPTION_EVENT.EVENT_ALARM_BP = chkbuzzer.Checked;
 
             // Same rule as the SMS array: all five call boxes must be present before EVENT_CALL is
             // written. A partial set leaves the field untouched.
@@ -237,11 +237,11 @@ namespace GPSLog
                     // Uses the same bit layout as EVENT_SMS (bits 0, 1, 2, 5, 6), so the order of
                     // the boxes in chkCallArray must match the order of the SMS boxes. Boxes 1 and
                     // 4 checked give 2 + 64 = 66.
-                    tmpevent.PC_OPTION_EVENT.EVENT_CALL = Convert.ToByte(Convert.ToByte(chkCallArray[0].Checked) + (Convert.ToByte(chkCallArray[1].Checked) << 1) +
+                    cfg.PC_OPTION_EVENT.EVENT_CALL = Convert.ToByte(Convert.ToByte(chkCallArray[0].Checked) + (Convert.ToByte(chkCallArray[1].Checked) << 1) +
                         (Convert.ToByte(chkCallArray[2].Checked) << 2) + (Convert.ToByte(chkCallArray[3].Checked) << 5) + (Convert.ToByte(chkCallArray[4].Checked) << 6));
                 }
 
-            return tmpevent;
+            return cfg;
 
         }
     }

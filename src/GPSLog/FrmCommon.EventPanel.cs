@@ -172,7 +172,7 @@ namespace GPSLog
             }
             if (lblEventName.Text == "心跳")
             {
-                tipstr = Resources.Tip.HwaetbearReport;
+                tipstr = Resources.Tip.HeartbeatReport;
                 this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
             if (lblEventName.Text == "拐弯")
@@ -197,12 +197,12 @@ namespace GPSLog
             }
             if (lblEventName.Text == "拒绝接听来电")
             {
-                tipstr = Resources.Tip.ReportincomingCall;
+                tipstr = Resources.Tip.RejectIncomingCall;
                 this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
             if (lblEventName.Text == "自动接听来电")
             {
-                tipstr = Resources.Tip.AutoAnswerlncomingCall;
+                tipstr = Resources.Tip.AutoAnswerIncomingCall;
                 this.toolTip1.SetToolTip(lblEventName, tipstr);
             }
             if (lblEventName.Text == "来电后回复位置")

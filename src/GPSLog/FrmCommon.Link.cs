@@ -146,7 +146,7 @@ namespace GPSLog
                 return;
             foreach (ClsEventRow row in _eep2Rows)
             {
-                byte[] record = getEventCFGFormControl(row.txtSMSHeader, row.chkSMS, row.chkGPRS, row.chkPhoto, row.chkBuzzer, row.chkCall).ToBytes();
+                byte[] record = getEventCFGFromControls(row.txtSMSHeader, row.chkSMS, row.chkGPRS, row.chkPhoto, row.chkBuzzer, row.chkCall).ToBytes();
                 checkAndSendCommand(row.EventId, record, (ushort)record.Length, EnumReadWrite.Write, EnumCommandType.WRITE_SETTINGS);
             }
             Program.g_ClsGPSLogCOM.sendCommandInBuffer();

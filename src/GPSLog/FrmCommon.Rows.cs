@@ -80,7 +80,7 @@ namespace GPSLog
         internal CheckBox[] _chkRejectIncomingCall = new CheckBox[5], _chkRejectIncomingCallCall = new CheckBox[5];
         internal CheckBox[] _chkAutoAnswerCall = new CheckBox[5], _chkAutoAnswerCallCall = new CheckBox[5];
         internal CheckBox[] _chkCallForLocation = new CheckBox[5], _chkCallForLocationCall = new CheckBox[5];
-        internal CheckBox[] _chkAutoListen_In = new CheckBox[5], _chkAutoLinsten_InCall = new CheckBox[5];
+        internal CheckBox[] _chkAutoListen_In = new CheckBox[5], _chkAutoListen_InCall = new CheckBox[5];
         internal CheckBox[] _chkSlowDownAcc = new CheckBox[5], _chkSlowDownAccCall = new CheckBox[5];
         internal CheckBox[] _chkHardAcc = new CheckBox[5], _chkHardAccCall = new CheckBox[5];
         internal CheckBox[] _chkEngineOverRPM = new CheckBox[5], _chkEngineOverRPMCall = new CheckBox[5];
@@ -208,7 +208,7 @@ namespace GPSLog
             addEventRow(EnumOffset.EEP2_SYSTEM_EVENT_REFUSE_ANSWER_RING, "拒绝接听来电", "SC", _chkRejectIncomingCall, _chkRejectIncomingCallCall, ref _chkNoBox, ref _chkNoBox, ref _chkNoBox);
             addEventRow(EnumOffset.EEP2_SYSTEM_EVENT_AUTO_ANSWER_RING, "自动接听来电", "SC", _chkAutoAnswerCall, _chkAutoAnswerCallCall, ref _chkNoBox, ref _chkNoBox, ref _chkNoBox);
             addEventRow(EnumOffset.EEP2_SYSTEM_EVENT_RING_REP_SMS, "来电后回复位置", "SC", _chkCallForLocation, _chkCallForLocationCall, ref _chkNoBox, ref _chkNoBox, ref _chkNoBox);
-            addEventRow(EnumOffset.EEP2_SYSTEM_EVENT_MONITOR_RING, "来电自动监听", "SC", _chkAutoListen_In, _chkAutoLinsten_InCall, ref _chkNoBox, ref _chkNoBox, ref _chkNoBox);
+            addEventRow(EnumOffset.EEP2_SYSTEM_EVENT_MONITOR_RING, "来电自动监听", "SC", _chkAutoListen_In, _chkAutoListen_InCall, ref _chkNoBox, ref _chkNoBox, ref _chkNoBox);
             addEventRow(EnumOffset.EEP2_SYSTEM_EVENT_SPEED_DOWN, "急减速", "SCGB", _chkSlowDownAcc, _chkSlowDownAccCall, ref _chkGPRSSlowDownAcc, ref _chkNoBox, ref _chkBuzzerSlowDownAcc);
             addEventRow(EnumOffset.EEP2_SYSTEM_EVENT_SPEED_UP, "急加速", "SCGB", _chkHardAcc, _chkHardAccCall, ref _chkGPRSHardAcc, ref _chkNoBox, ref _chkBuzzerHardAcc);
             addEventRow(EnumOffset.EEP2_SYSTEM_EVENT_ENGINE_RPM_OVER, "发动机超转", "SCGB", _chkEngineOverRPM, _chkEngineOverRPMCall, ref _chkGPRSEngineOverRPM, ref _chkNoBox, ref _chkBuzzerEngineOverRPM);

@@ -59,9 +59,9 @@ namespace GPSLog.Resources
             get { return ResourceManager.GetString("Reboot", Culture); }
         }
 
-        internal static string HwaetbearReport
+        internal static string HeartbeatReport
         {
-            get { return ResourceManager.GetString("HwaetbearReport", Culture); }
+            get { return ResourceManager.GetString("HeartbeatReport", Culture); }
         }
 
         internal static string HeadingChangeReport
@@ -84,14 +84,14 @@ namespace GPSLog.Resources
             get { return ResourceManager.GetString("SOSCall", Culture); }
         }
 
-        internal static string ReportincomingCall
+        internal static string RejectIncomingCall
         {
-            get { return ResourceManager.GetString("ReportincomingCall", Culture); }
+            get { return ResourceManager.GetString("RejectIncomingCall", Culture); }
         }
 
-        internal static string AutoAnswerlncomingCall
+        internal static string AutoAnswerIncomingCall
         {
-            get { return ResourceManager.GetString("AutoAnswerlncomingCall", Culture); }
+            get { return ResourceManager.GetString("AutoAnswerIncomingCall", Culture); }
         }
 
         internal static string ReportLocationafterCallingin
